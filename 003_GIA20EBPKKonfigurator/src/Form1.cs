@@ -431,7 +431,7 @@ namespace GIA_20_EB_PK_Konfigurator
 
             GetXMLPath();
 
-            ErrorReport.XMLPathAndFileName = XMLPath + "\\Hauptmenü.XML";
+            ErrorReport.XMLPathAndFileName = XMLPath + "\\HauptMenü.XML";
 
             CreateOrReadInternalConfigFile();
 
@@ -796,13 +796,6 @@ namespace GIA_20_EB_PK_Konfigurator
                     char char_KeyPressed = e.KeyChar;
                     AdresseingabePrüfen(ref char_KeyPressed);
                     e.KeyChar = char_KeyPressed;
-                    if (e.KeyChar == (char)Keys.Return)
-                    {
-                        if (button1.Enabled)
-                        {
-                            button1_Click(null, null);
-                        }
-                    }
                 }
                 else
                 {
@@ -814,6 +807,13 @@ namespace GIA_20_EB_PK_Konfigurator
                 char char_KeyPressed = e.KeyChar;
                 AdresseingabePrüfen(ref char_KeyPressed);
                 e.KeyChar = char_KeyPressed;
+                if (e.KeyChar == (char)Keys.Return)
+                {
+                    if (button1.Enabled)
+                    {
+                        button1_Click(null, null);
+                    }
+                }
             }
             else
             {
