@@ -196,11 +196,11 @@ namespace ThreadSafeAccess
                         // of the box. Trimming from the last newline therefore drops the oldest
                         // lines first.
                         int LastCRPosition = param_RichTextBox.Text.LastIndexOf("\n");
-                        // Remove keeps only the characters before LastCRPosition - 1, so the
-                        // character before the newline is cut as well. For example, with 7600
-                        // characters and the last newline at index 7550, 7549 characters remain.
+                        // Remove keeps the characters before the newline, so the line before
+                        // keeps its last character. For example, with 7600 characters and the
+                        // last newline at index 7550, 7550 characters remain.
                         // The loop repeats until the length is 7500 or less.
-                        param_RichTextBox.Text = param_RichTextBox.Text.Remove(LastCRPosition - 1);
+                        param_RichTextBox.Text = param_RichTextBox.Text.Remove(LastCRPosition);
                     }
                     // The newest entry goes on top. The cap is checked before this line, so after
                     // appending the length can exceed 7500 by the new text plus one.
