@@ -26,25 +26,6 @@ namespace XML_Helper
         public static ErrorReport.ProgrammErrors SetMainMenuNames(ref MenuStrip param_MenuStrip, string param_str_XMLFile, string param_str_IconPath, string param_str_Language, out string out_str_MenuText)
         {
             out_str_MenuText = NameItems(param_MenuStrip.Items, param_str_XMLFile, param_str_IconPath, param_str_Language);
-
-            ToolStripItem[] tsi_Found = param_MenuStrip.Items.Find("cb_EinstellungenSprache", true);
-            if ((tsi_Found.Length > 0) && (tsi_Found[0] is ToolStripComboBox))
-            {
-                ComboBox.ObjectCollection Items = ((ToolStripComboBox)tsi_Found[0]).Items;
-                // The list is called from inside the combo box's own SelectedIndexChanged handler,
-                // which reads SelectedItem. The entries are therefore replaced in place and only
-                // when their text changes: the selected index stays, so SelectedItem is never null
-                // and still names the same language if the event fires again.
-                for (int i = 0; i < str_Sprachen.Length; i++)
-                {
-                    string str_Name;
-                    XML_Helper_Functions.GetLabelFromXMLFile(param_str_XMLFile, str_Sprachen[i], param_str_Language, out str_Name);
-                    if (i >= Items.Count)
-                        Items.Add(str_Name);
-                    else if (!str_Name.Equals(Items[i]))
-                        Items[i] = str_Name;
-                }
-            }
             return ErrorReport.ProgrammErrors.NoError;
         }
 
@@ -65,10 +46,33 @@ namespace XML_Helper
                 if (File.Exists(str_IconFile))
                     tsi_Item.Image = Image.FromFile(str_IconFile);
 
+                // Searched here: Mono's ToolStripItemCollection.Find does not look into drop-downs.
+                if ((tsi_Item.Name == "cb_EinstellungenSprache") && (tsi_Item is ToolStripComboBox))
+                    FillLanguageBox(((ToolStripComboBox)tsi_Item).Items, param_str_XMLFile, param_str_Language);
+
                 if (tsi_Item is ToolStripDropDownItem)
                     str_MenuText += NameItems(((ToolStripDropDownItem)tsi_Item).DropDownItems, param_str_XMLFile, param_str_IconPath, param_str_Language);
             }
             return str_MenuText;
+        }
+
+        /// <summary>
+        /// The box is filled from inside its own SelectedIndexChanged handler, which reads
+        /// SelectedItem. The entries are therefore replaced in place and only when their text
+        /// changes: the selected index stays, so SelectedItem is never null and still names the
+        /// same language if the event fires again.
+        /// </summary>
+        private static void FillLanguageBox(ComboBox.ObjectCollection param_Items, string param_str_XMLFile, string param_str_Language)
+        {
+            for (int i = 0; i < str_Sprachen.Length; i++)
+            {
+                string str_Name;
+                XML_Helper_Functions.GetLabelFromXMLFile(param_str_XMLFile, str_Sprachen[i], param_str_Language, out str_Name);
+                if (i >= param_Items.Count)
+                    param_Items.Add(str_Name);
+                else if (!str_Name.Equals(param_Items[i]))
+                    param_Items[i] = str_Name;
+            }
         }
     }
 }
