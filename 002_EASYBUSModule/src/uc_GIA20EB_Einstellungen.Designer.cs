@@ -108,7 +108,7 @@ namespace EASYBUSModule
             this.lbl_GIA_Identification.Anchor = AnchorStyles.Left;
             this.lbl_GIA_Identification.AutoSize = true;
             this.lbl_GIA_Identification.Name = "lbl_GIA_Identification";
-            this.lbl_GIA_Identification.Text = "Bezeichnung";
+            this.lbl_GIA_Identification.Text = "Modulname";
             this.lbl_GIA_IDNumber.Anchor = AnchorStyles.Left;
             this.lbl_GIA_IDNumber.AutoSize = true;
             this.lbl_GIA_IDNumber.Name = "lbl_GIA_IDNumber";
@@ -152,7 +152,7 @@ namespace EASYBUSModule
             this.lbl_GIA_InHigh.Anchor = AnchorStyles.Left;
             this.lbl_GIA_InHigh.AutoSize = true;
             this.lbl_GIA_InHigh.Name = "lbl_GIA_InHigh";
-            this.lbl_GIA_InHigh.Text = "InHigh";
+            this.lbl_GIA_InHigh.Text = "Eingangsendwert";
             // Werte
             this.tb_Identification.Dock = DockStyle.Fill;
             this.tb_Identification.Name = "tb_Identification";

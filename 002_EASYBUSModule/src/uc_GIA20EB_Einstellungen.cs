@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -306,13 +307,13 @@ namespace EASYBUSModule
         #region Beschriftungen
         /// <summary>
         /// The text of a key in the label file beside the program, or param_str_Default if the
-        /// file gives none.
+        /// file or the key is missing (GetLabelFromXMLFile then gives the key itself).
         /// </summary>
         internal static String Caption(String param_str_Key, Sprache param_Language, String param_str_Default)
         {
             String str_Text;
-            XML_Helper_Functions.GetLabelFromXMLFile(SystemInfo.CurrentDirectory + "\\HauptMenü.XML", param_str_Key, param_Language.ToString(), out str_Text);
-            return String.IsNullOrEmpty(str_Text) ? param_str_Default : str_Text;
+            XML_Helper_Functions.GetLabelFromXMLFile(Path.Combine(SystemInfo.CurrentDirectory, "HauptMenü.XML"), param_str_Key, param_Language.ToString(), out str_Text);
+            return (str_Text == param_str_Key) ? param_str_Default : str_Text;
         }
 
         /// <summary>Every label in the container gets the text of the key named as the label.</summary>
