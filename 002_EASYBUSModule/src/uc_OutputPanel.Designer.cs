@@ -49,9 +49,9 @@ namespace EASYBUSModule
             this.SuspendLayout();
             // tlp_Ausgang
             this.tlp_Ausgang.ColumnCount = 3;
-            this.tlp_Ausgang.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 40F));
-            this.tlp_Ausgang.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30F));
-            this.tlp_Ausgang.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 30F));
+            this.tlp_Ausgang.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            this.tlp_Ausgang.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 25F));
+            this.tlp_Ausgang.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 25F));
             this.tlp_Ausgang.Controls.Add(this.lbl_GIA_Ausgangskonfiguration, 0, 0);
             this.tlp_Ausgang.Controls.Add(this.lbl_GIA_Ausgang1, 1, 1);
             this.tlp_Ausgang.Controls.Add(this.lbl_GIA_Ausgang2, 2, 1);
@@ -86,7 +86,7 @@ namespace EASYBUSModule
             this.lbl_GIA_Ausgangskonfiguration.Anchor = AnchorStyles.Left;
             this.lbl_GIA_Ausgangskonfiguration.AutoSize = true;
             this.lbl_GIA_Ausgangskonfiguration.Name = "lbl_GIA_Ausgangskonfiguration";
-            this.lbl_GIA_Ausgangskonfiguration.Text = "Ausgangskonfiguration";
+            this.lbl_GIA_Ausgangskonfiguration.Text = "Konfiguration";
             this.lbl_GIA_Ausgang1.Anchor = AnchorStyles.Left;
             this.lbl_GIA_Ausgang1.AutoSize = true;
             this.lbl_GIA_Ausgang1.Name = "lbl_GIA_Ausgang1";
