@@ -8,11 +8,6 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>
-    /// Tests that replace ErrorReport.MessageBoxShow or set ErrorReport's language and file belong
-    /// to the collection "ErrorReport", so that they do not run at the same time.
-    /// </summary>
-    [Collection("ErrorReport")]
     public class HelpersTests
     {
         private static readonly string XmlFile = Path.Combine(SystemInfo.CurrentDirectory, "HauptMenü.XML");
@@ -68,27 +63,16 @@ namespace Tests
         [Fact]
         public void MessageBox_ShowsTheTextOfAnErrorCode_AndAMessageWithItsArguments()
         {
-            string str_Shown = null, str_Caption = null;
-            var old = ErrorReport.MessageBoxShow;
-            ErrorReport.MessageBoxShow = (t, c) => { str_Shown = t; str_Caption = c; return DialogResult.OK; };
-            try
-            {
-                ErrorReport.XMLPathAndFileName = XmlFile;
-                ErrorReport.LanguageNameInEnglish = "German";
-                ErrorReport.ProgrammErrors err = (-259).NumToEnum<ErrorReport.ProgrammErrors>();
-                Assert.Equal(ErrorReport.ProgrammErrors.NoAnswer, err);
-                ErrorReport.ShowMessageBox(err);
-                Assert.Equal("Unter dieser Adresse antwortet kein Modul.", str_Shown);
-                Assert.Equal("Fehler", str_Caption);
+            ErrorReport.XMLPathAndFileName = XmlFile;
+            ErrorReport.LanguageNameInEnglish = "German";
+            ErrorReport.ProgrammErrors err = (-259).NumToEnum<ErrorReport.ProgrammErrors>();
+            Assert.Equal(ErrorReport.ProgrammErrors.NoAnswer, err);
+            var shown = UiHelper.CloseMessageBoxes(() => ErrorReport.ShowMessageBox(err));
+            Assert.Equal(new[] { "Fehler: Unter dieser Adresse antwortet kein Modul." }, shown);
 
-                ErrorReport.LanguageNameInEnglish = "English";
-                ErrorReport.ShowMessageBox(ErrorReport.ProgramMessages.WrongModuleTyp, new[] { "GIA 20 EB PK", "GIA 20 EB", "7912345" });
-                Assert.Equal("Wrong module type: expected GIA 20 EB PK, found GIA 20 EB (ID number 7912345).", str_Shown);
-            }
-            finally
-            {
-                ErrorReport.MessageBoxShow = old;
-            }
+            ErrorReport.LanguageNameInEnglish = "English";
+            shown = UiHelper.CloseMessageBoxes(() => ErrorReport.ShowMessageBox(ErrorReport.ProgramMessages.WrongModuleTyp, new[] { "GIA 20 EB PK", "GIA 20 EB", "7912345" }));
+            Assert.Equal(new[] { "Message: Wrong module type: expected GIA 20 EB PK, found GIA 20 EB (ID number 7912345)." }, shown);
         }
     }
 }

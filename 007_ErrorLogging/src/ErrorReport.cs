@@ -54,12 +54,6 @@ namespace ErrorLogging
         public static string XMLPathAndFileName { get; set; } = "";
 
         /// <summary>
-        /// Shows the message box. Tests replace it to see the text (first argument) and caption
-        /// without a modal dialog opening.
-        /// </summary>
-        public static Func<string, string, DialogResult> MessageBoxShow = MessageBox.Show;
-
-        /// <summary>
         /// Records the current error; an error code of 0 clears it.
         /// </summary>
         public static void SetErrorCode(Int32 param_i32_ErrorCode, Int32 param_i32_AdditionalInfo, object param_Sender)
@@ -75,7 +69,7 @@ namespace ErrorLogging
         /// </summary>
         public static void ShowMessageBox(ProgramMessages param_Message, string[] param_str_Args)
         {
-            MessageBoxShow(String.Format(GetText("ProgramMessages." + param_Message), param_str_Args), GetText("ProgramMessages"));
+            MessageBox.Show(String.Format(GetText("ProgramMessages." + param_Message), param_str_Args), GetText("ProgramMessages"));
         }
 
         /// <summary>
@@ -83,7 +77,7 @@ namespace ErrorLogging
         /// </summary>
         public static void ShowMessageBox(ProgrammErrors param_Error)
         {
-            MessageBoxShow(GetText("ProgrammErrors." + param_Error), GetText("ProgrammErrors"));
+            MessageBox.Show(GetText("ProgrammErrors." + param_Error), GetText("ProgrammErrors"));
         }
 
         /// <summary>
