@@ -102,7 +102,7 @@ namespace EASYBUSFunctions
                 MSB = System.Convert.ToInt16(chrHexStringArray[1]);
             }
             
-            string str_HexNumberStrings = string.Format("{0:x}", MSB) + string.Format("{0:x}", LSB);
+            string str_HexNumberStrings = string.Format("{0:x2}", MSB) + string.Format("{0:x2}", LSB);
             System.Int16 HexNumber = System.Int16.Parse(str_HexNumberStrings, System.Globalization.NumberStyles.HexNumber);
             return HexNumber;
         }
@@ -120,7 +120,7 @@ namespace EASYBUSFunctions
             //HexString auf vier Stellen verlängern!
             while (HexString.Length < 4)
             {
-                HexString = "00" + HexString;
+                HexString = "0" + HexString;
             }
 
             value = System.Int16.Parse(HexString.Remove(2, 2), System.Globalization.NumberStyles.HexNumber);
@@ -443,7 +443,7 @@ namespace EASYBUSFunctions
         #endregion
 
         #region Konvertierung Seriennnummer
-        public static string GetIDNumberAsString(System.Int32 param_i32_IDNumber)
+        public static string GetIDNumberAsString(this System.Int32 param_i32_IDNumber)
         {
             // Pads to eight lowercase hex digits and puts a space after the third. For example,
             // 0x01234567 becomes "012 34567".
