@@ -189,7 +189,7 @@ namespace EASYBUSModule
         /// </summary>
         public Int16 SetModuleName(String param_str_ModuleName)
         {
-            String str_Name = (param_str_ModuleName ?? "").PadRight(i16_MaxNamePairs * 2, '\0').Remove(i16_MaxNamePairs * 2);
+            String str_Name = (param_str_ModuleName ?? "").PadRight(i16_MaxNamePairs * 2, '\0').Substring(0, i16_MaxNamePairs * 2);
             for (Int16 i16_Paar = 0; i16_Paar < i16_MaxNamePairs; i16_Paar++)
             {
                 String str_Paar = str_Name.Substring(i16_Paar * 2, 2);

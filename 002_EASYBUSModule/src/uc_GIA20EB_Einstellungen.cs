@@ -80,11 +80,7 @@ namespace EASYBUSModule
         }
 
         /// <summary>The module name.</summary>
-        public String Identification
-        {
-            get { return tb_Identification.Text; }
-            set { tb_Identification.Text = value; }
-        }
+        public String Identification { get { return tb_Identification.Text; } set { tb_Identification.Text = value; } }
 
         /// <summary>Shown as text, e.g. "079 12345".</summary>
         public Int32 IDNumber
@@ -98,11 +94,7 @@ namespace EASYBUSModule
         }
 
         /// <summary>NULL while no input is chosen.</summary>
-        public e_GIA20EB_Input Input
-        {
-            get { return (e_GIA20EB_Input)(cb_Input.SelectedIndex + 1); }
-            set { cb_Input.SelectedIndex = (Int32)value - 1; }
-        }
+        public e_GIA20EB_Input Input { get { return (e_GIA20EB_Input)(cb_Input.SelectedIndex + 1); } set { cb_Input.SelectedIndex = (Int32)value - 1; } }
 
         /// <summary>Setting a sensor also chooses its input.</summary>
         public e_GIA20EB_Sens Sensor
@@ -116,48 +108,20 @@ namespace EASYBUSModule
         }
 
         /// <summary>The number of decimal places; the output panel follows it.</summary>
-        public Int32 DecimalPointPosition
-        {
-            get { return (Int32)nud_DecimalPointPosition.Value; }
-            set { nud_DecimalPointPosition.Value = value; }
-        }
+        public Int32 DecimalPointPosition { get { return (Int32)nud_DecimalPointPosition.Value; } set { nud_DecimalPointPosition.Value = value; } }
 
-        public Int32 Offset
-        {
-            get { return (Int32)nud_Offset.Value; }
-            set { nud_Offset.Value = value; }
-        }
+        public Int32 Offset { get { return (Int32)nud_Offset.Value; } set { nud_Offset.Value = value; } }
 
-        public new Int32 Scale
-        {
-            get { return (Int32)nud_Scale.Value; }
-            set { nud_Scale.Value = value; }
-        }
+        public new Int32 Scale { get { return (Int32)nud_Scale.Value; } set { nud_Scale.Value = value; } }
 
         /// <summary>The filter time in seconds.</summary>
-        public double Filter
-        {
-            get { return (double)nud_Filter.Value; }
-            set { nud_Filter.Value = (Decimal)value; }
-        }
+        public double Filter { get { return (double)nud_Filter.Value; } set { nud_Filter.Value = (Decimal)value; } }
 
-        public Int16 Limit
-        {
-            get { return (Int16)nud_Limit.Value; }
-            set { nud_Limit.Value = value; }
-        }
+        public Int16 Limit { get { return (Int16)nud_Limit.Value; } set { nud_Limit.Value = value; } }
 
-        public Int32 Vorteiler
-        {
-            get { return (Int32)nud_Vorteiler.Value; }
-            set { nud_Vorteiler.Value = value; }
-        }
+        public Int32 Vorteiler { get { return (Int32)nud_Vorteiler.Value; } set { nud_Vorteiler.Value = value; } }
 
-        public uc_GIA20EPPK_DataGrid.cl_GIA20EBUserWerteTabelleDataSource[] TabellenWerte
-        {
-            get { return uc_GIA20EPPK_DataGrid1.Werte; }
-            set { uc_GIA20EPPK_DataGrid1.Werte = value; }
-        }
+        public uc_GIA20EPPK_DataGrid.cl_GIA20EBUserWerteTabelleDataSource[] TabellenWerte { get { return uc_GIA20EPPK_DataGrid1.Werte; } set { uc_GIA20EPPK_DataGrid1.Werte = value; } }
 
         /// <summary>The number fields as the .XG2 file names them; the decimal places first.</summary>
         private NumericUpDown[] Zahlen
