@@ -859,7 +859,7 @@ namespace GIA_20_EB_PK_Konfigurator
                         {
                             ui16_Address = 239;
                             tb_Address.Text = ui16_Address.ToString();
-                            param_char_PressedKey = (char)Keys.Null;
+                            param_char_PressedKey = (char)Keys.None;
                         }
                         button1.Enabled = true;
                     }
