@@ -19,7 +19,7 @@ namespace Tests
         static void OnWorker(Action a)
         {
             Exception e = null;
-            var t = new Thread(() => { try { a(); } catch (Exception x) { e = x; } });
+            var t = new Thread(() => { try { a(); } catch (Exception x) { e = x; } }) { IsBackground = true };
             t.Start();
             var end = DateTime.UtcNow.AddSeconds(10);
             while (t.IsAlive && DateTime.UtcNow < end) Application.DoEvents();
@@ -50,12 +50,14 @@ namespace Tests
         public void AppendText_Past7500_DropsOldestLines_KeepsWholeLines()
         {
             var box = Add(new RichTextBox());
-            // 100 entries of 100 characters each (with the newline): 10000 in all.
-            OnWorker(() => { for (int i = 0; i < 100; i++) TSA.AppendText(box, i.ToString("D3") + new string('.', 95) + "|"); });
+            // 20 entries of 500 characters each (with the newline): 10000 in all. (Few entries: each
+            // append sets the whole text, which Mono's RichTextBox lays out slowly.)
+            OnWorker(() => { for (int i = 0; i < 20; i++) TSA.AppendText(box, i.ToString("D3") + new string('.', 495) + "|"); });
             string[] lines = box.Text.Split('\n');
-            Assert.StartsWith("099", lines[0]);
+            Assert.StartsWith("019", lines[0]);
             Assert.DoesNotContain(lines, l => l.StartsWith("000"));
-            Assert.InRange(box.Text.Length, 7400, 7600);
+            // Cut to 7500 or less before the newest entry goes on top.
+            Assert.InRange(box.Text.Length, 7500, 8000);
             Assert.All(lines.Where(l => l.Length > 0), l => Assert.EndsWith("|", l));
         }
 

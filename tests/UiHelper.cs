@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -37,6 +38,10 @@ namespace Tests
         /// </summary>
         public static void AnswerFileDialog(string fileName, Action action)
         {
+            // Mono's file dialog opens in the folder it noted last in ~/.mono/mwf_config; where that
+            // folder is gone (an earlier clone), it falls back to ~/Desktop, and a message box no one
+            // answers says when that is missing.
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Desktop"));
             AnswerDialogs(action, f =>
             {
                 if (f.GetType().Name != "DialogForm")
