@@ -15,6 +15,9 @@ namespace Tests
             Assert.Equal(0x4CD2, Conversions.ConvertToEASYBusInteger(123.4, 1));
             Assert.Equal(123.4, Conversions.ConvertFromEASYBusInteger(Conversions.ConvertToEASYBusInteger(123.4, 1)), 6);
             Assert.Equal(0x3FE0, Conversions.ConvertToEASYBusInteger(0x3FE0, 2)); // plain integer, no offset or places
+            ushort places;
+            Conversions.ConvertFromEASYBusInteger(0x4CD2, out places);
+            Assert.Equal(1, places);
         }
 
         [Fact]

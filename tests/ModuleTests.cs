@@ -84,6 +84,8 @@ namespace Tests
         {
             var m = new cl_AttachedModule { Address = 0, ID_Number = 0 };
             Assert.Equal(new[] { -264, -265 }, new[] { (int)m.Address, m.ID_Number });
+            var rejected = new GIA20EB(0, 0);
+            Assert.Equal(new[] { -264, -265 }, new[] { (int)rejected.Address, rejected.ID_Number });
             m.Address = 7;
             m.ID_Number = 0x07912345;
             m.Address = -1;

@@ -59,6 +59,10 @@ namespace Tests
             // Cut to 7500 or less before the newest entry goes on top.
             Assert.InRange(box.Text.Length, 7500, 8000);
             Assert.All(lines.Where(l => l.Length > 0), l => Assert.EndsWith("|", l));
+            // One entry past 7500 with no newline of its own is dropped whole; the next append is kept.
+            var single = Add(new RichTextBox());
+            OnWorker(() => { TSA.AppendText(single, new string('.', 7600)); TSA.AppendText(single, "new"); });
+            Assert.Equal("new\n", single.Text);
         }
 
         [Fact]
@@ -105,7 +109,7 @@ namespace Tests
             var name = typeof(TSA).Assembly.GetName();
             Assert.Equal(Info.GUID, TSA.GUID);
             Assert.All(new[] { TSA.Version, Info.Version }, v => Assert.Equal(name.Version, v));
-            Assert.All(new[] { TSA.Filename, Info.Filename }, f => Assert.Equal(name.FullName, f));
+            Assert.All(new[] { TSA.Filename, Info.Filename }, f => Assert.Equal("ThreadSafeAccess.dll", f));
             Assert.All(new[] { TSA.ProgrammedOn, Info.ProgrammedOn }, d => Assert.Equal(DateTimeKind.Utc, d.Kind));
         }
     }

@@ -4,8 +4,8 @@ namespace EASYBUSModule
 {
     public class cl_AttachedModule
     {
-        private short i16_Address;
-        private int i32_IDNumber;
+        private short i16_Address = -1;
+        private int i32_IDNumber = -1;
 
         public cl_AttachedModule()
         {

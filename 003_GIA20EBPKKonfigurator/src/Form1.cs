@@ -615,8 +615,11 @@ namespace GIA_20_EB_PK_Konfigurator
                                 ErrorReport.ShowMessageBox(iIDNumber.NumToEnum<ErrorReport.ProgrammErrors>());
                             }
                         }
-                        catch
+                        catch (Exception myCatchedException)
                         {
+                            StackTrace tempWhereWeAre = new StackTrace(true);
+                            var sEntry = "Function: " + tempWhereWeAre.GetFrame(0).GetMethod().ToString() + "in File: " + tempWhereWeAre.GetFrame(0).GetFileName() + " in Line: " + tempWhereWeAre.GetFrame(0).GetFileLineNumber().ToString();
+                            EventLogging.WriteEventLog(sEntry + " failed...\n", Assembly.GetExecutingAssembly(), myCatchedException);
                         }
                     }
                     else
@@ -919,7 +922,7 @@ namespace GIA_20_EB_PK_Konfigurator
                     strInfo = strInfo + EB32_instance.FileName.Replace(str_SystemDirectory + "\\", "");
 
                     strInfo = strInfo + " V" + EB32_instance.FileMajorPart + "." + EB32_instance.FileMinorPart;
-                    strInfo = strInfo + EB32_instance.FileBuildPart;
+                    strInfo = strInfo + "." + EB32_instance.FileBuildPart;
                     if (EB32_instance.FilePrivatePart != 0)
                     {
                         strInfo = strInfo + " Build " + EB32_instance.FilePrivatePart;

@@ -45,7 +45,7 @@ namespace ThreadSafeAccess
                 // The assembly is looked up on each read and nothing is cached.
                 Assembly thisAssembly = Assembly.GetExecutingAssembly();
                 AssemblyName thisAssembliName = thisAssembly.GetName();
-                return (thisAssembliName.FullName);
+                return (System.IO.Path.GetFileName(thisAssembly.Location));
             }
         }
 

@@ -107,7 +107,7 @@ namespace ThreadSafeAccess
             {
                 Assembly thisAssembly = Assembly.GetExecutingAssembly();
                 AssemblyName thisAssembliName = thisAssembly.GetName();
-                return (thisAssembliName.FullName);
+                return (System.IO.Path.GetFileName(thisAssembly.Location));
             }
         }
 
@@ -198,9 +198,10 @@ namespace ThreadSafeAccess
                         int LastCRPosition = param_RichTextBox.Text.LastIndexOf("\n");
                         // Remove keeps the characters before the newline, so the line before
                         // keeps its last character. For example, with 7600 characters and the
-                        // last newline at index 7550, 7550 characters remain.
+                        // last newline at index 7550, 7550 characters remain. Text without a
+                        // newline is one single oldest entry and is removed whole.
                         // The loop repeats until the length is 7500 or less.
-                        param_RichTextBox.Text = param_RichTextBox.Text.Remove(LastCRPosition);
+                        param_RichTextBox.Text = param_RichTextBox.Text.Remove(Math.Max(LastCRPosition, 0));
                     }
                     // The newest entry goes on top. The cap is checked before this line, so after
                     // appending the length can exceed 7500 by the new text plus one.

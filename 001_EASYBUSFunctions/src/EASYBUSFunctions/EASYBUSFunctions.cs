@@ -15,11 +15,11 @@ namespace EASYBUSFunctions
         }
         public static double ConvertFromEASYBusInteger(System.UInt16 param_ui16_IntegerValue, out System.UInt16 out_ui16_DecimalPointPosition)
         {
-            out_ui16_DecimalPointPosition = 0;
             // The top two bits hold the number of decimal places (0 to 3). The low 14 bits hold
             // the value plus an offset of 2048. For example, 0x4CD2 gives 1 decimal place and
             // 0x0CD2 - 2048 = 1234, so the result is 123.4.
             System.Int16 i16_DecimalPoint = System.Convert.ToInt16((((param_ui16_IntegerValue & 0xC000)) >> 14));
+            out_ui16_DecimalPointPosition = System.Convert.ToUInt16(i16_DecimalPoint);
             // The low 14 bits must be at least 2048. A smaller value gives a negative int, and
             // Convert.ToUInt16 then throws OverflowException.
             System.UInt16 ui16_FloatWithOffset = System.Convert.ToUInt16(((param_ui16_IntegerValue & (0x3FFF)) - 2048));
