@@ -44,7 +44,6 @@ namespace ThreadSafeAccess
             {
                 // The assembly is looked up on each read and nothing is cached.
                 Assembly thisAssembly = Assembly.GetExecutingAssembly();
-                AssemblyName thisAssembliName = thisAssembly.GetName();
                 return (System.IO.Path.GetFileName(thisAssembly.Location));
             }
         }

@@ -106,7 +106,6 @@ namespace ThreadSafeAccess
             get
             {
                 Assembly thisAssembly = Assembly.GetExecutingAssembly();
-                AssemblyName thisAssembliName = thisAssembly.GetName();
                 return (System.IO.Path.GetFileName(thisAssembly.Location));
             }
         }
