@@ -52,7 +52,7 @@ namespace GIA_20_EB_PK_Konfigurator
         /// Set in CreateOrReadInternalConfigFile. WriteToInternalConfigFile builds its path from
         /// this field, so the read has to run first, as the constructor does.
         /// </summary>
-        private string MyDocunentsDirectoryName = "";
+        private string MyDocumentsDirectoryName = "";
         private Int16 i16_ComPortNumber = 1;
         /// <summary>
         /// Baud rate and converter are passed unchanged to OpenCom and PortSettings. Only the port
@@ -71,8 +71,6 @@ namespace GIA_20_EB_PK_Konfigurator
             // selections do not push a port to the settings control. It is attached again before
             // the final selection, so that selection does take effect.
             HM_EinstellungenCOMPortSelection.SelectedIndexChanged -= new System.EventHandler(this.HM_EinstellungenCOMPortSelection_SelectedIndexChanged);
-
-            ToolStripMenuItem tsmi_temp = (ToolStripMenuItem)sender;
 
             Int16[] myResults;
             Int16 i16_MinComPortNumber = 256;
@@ -111,8 +109,6 @@ namespace GIA_20_EB_PK_Konfigurator
 
         private void HM_EinstellungenConverterSelection_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ToolStripComboBox Temp = (ToolStripComboBox)sender;
-
             uc_GIA20EB_Einstellungen1.Einstellungen(i16_ComPortNumber, i16_BaudRate, i16_Pegelwandler, i16_Address);
         }
 
@@ -168,7 +164,7 @@ namespace GIA_20_EB_PK_Konfigurator
             var tempSender = (ToolStripComboBox)sender;
             // The entries carry localized names, so both the German and the English spelling of
             // German are accepted. Any other entry means English.
-            if ((((tempSender.SelectedItem.ToString() == "German") || (tempSender.SelectedItem.ToString() == "Deutsch"))))
+            if ((tempSender.SelectedItem.ToString() == "German") || (tempSender.SelectedItem.ToString() == "Deutsch"))
                 this.SystemLanguage = Sprache.German;
             else
                 this.SystemLanguage = Sprache.English;
@@ -184,14 +180,14 @@ namespace GIA_20_EB_PK_Konfigurator
         /// </summary>
         private void CreateOrReadInternalConfigFile()
         {
-            MyDocunentsDirectoryName = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            MyDocumentsDirectoryName = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
             FileVersionInfo Temp_instance = SystemInfo.GetFileInfoFromMainProgramm();
             string str_temp = Temp_instance.ProductName;
 
-            if (!(Directory.Exists(MyDocunentsDirectoryName + "\\" + str_temp)))
+            if (!(Directory.Exists(MyDocumentsDirectoryName + "\\" + str_temp)))
             {
-                DirectoryInfo myDir = new DirectoryInfo(MyDocunentsDirectoryName + "\\" + str_temp);
+                DirectoryInfo myDir = new DirectoryInfo(MyDocumentsDirectoryName + "\\" + str_temp);
                 myDir.Create();
 
                 myDir.Attributes = FileAttributes.Hidden | FileAttributes.Normal;
@@ -200,7 +196,7 @@ namespace GIA_20_EB_PK_Konfigurator
             {
                 try
                 {
-                    string myFileName = MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX";
+                    string myFileName = MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX";
 
                     if (File.Exists(myFileName))
                     {
@@ -312,21 +308,21 @@ namespace GIA_20_EB_PK_Konfigurator
 
             // The last save marks the file ReadOnly, and File.Delete throws on a read-only file,
             // so the attributes are reset to Normal before deleting.
-            if (File.Exists(MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX"))
+            if (File.Exists(MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX"))
             {
                 myFileAttributes = FileAttributes.Normal;
-                File.SetAttributes(MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX", myFileAttributes);
-                File.Delete(MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX");
+                File.SetAttributes(MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX", myFileAttributes);
+                File.Delete(MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX");
             }
 
-            XmlTextWriter MyXmlTextWriter = new XmlTextWriter(MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX", System.Text.Encoding.GetEncoding("Windows-1252"));
+            XmlTextWriter MyXmlTextWriter = new XmlTextWriter(MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX", System.Text.Encoding.GetEncoding("Windows-1252"));
             MyXmlTextWriter.WriteProcessingInstruction("xml", "version=\"1.0\"");
             MyXmlTextWriter.WriteStartElement("File");
             MyXmlTextWriter.WriteEndElement();
             MyXmlTextWriter.Close();
 
             XmlDocument myXmlDocument = new XmlDocument();
-            myXmlDocument.Load(MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX");
+            myXmlDocument.Load(MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX");
             XmlNode rootNode = myXmlDocument.DocumentElement;
             XmlNode myMainNode;
             XmlAttribute myAttribute;
@@ -337,7 +333,6 @@ namespace GIA_20_EB_PK_Konfigurator
             myMainNode.Attributes.Append(myAttribute);
 
             myAttribute = myXmlDocument.CreateAttribute("Version");
-            Temp_instance = SystemInfo.GetFileInfoFromMainProgramm();
             myAttribute.InnerText = Temp_instance.FileVersion.ToString();
             myMainNode.Attributes.Append(myAttribute);
 
@@ -366,12 +361,12 @@ namespace GIA_20_EB_PK_Konfigurator
             myMainNode.Attributes.Append(myAttribute);
             rootNode.AppendChild(myMainNode);
 
-            myXmlDocument.Save(MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX");
+            myXmlDocument.Save(MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX");
 
             // Because the file is left ReadOnly here, every later write has to clear the
             // attributes first, as done at the top of this method.
             myFileAttributes = FileAttributes.ReadOnly | FileAttributes.Hidden | FileAttributes.Encrypted;
-            File.SetAttributes(MyDocunentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX", myFileAttributes);
+            File.SetAttributes(MyDocumentsDirectoryName + "\\" + str_temp + "\\" + str_temp + ".CFX", myFileAttributes);
         }
 
         #endregion
@@ -450,7 +445,7 @@ namespace GIA_20_EB_PK_Konfigurator
 
             String str_MenuText;
 
-            ErrorReport.ProgrammErrors ProgramErrors = MenuOperations.SetMainMenuNames(ref ms_MainMenu, XMLPath + @"HauptMenü.XML", str_IconPath, ecs_Language.ToString(), out str_MenuText);
+            MenuOperations.SetMainMenuNames(ref ms_MainMenu, XMLPath + @"HauptMenü.XML", str_IconPath, ecs_Language.ToString(), out str_MenuText);
         }
 
         #region BusCommands
@@ -522,7 +517,7 @@ namespace GIA_20_EB_PK_Konfigurator
                                         if (uc_GIA20EB_Einstellungen1.GIA20EB.GeräteType == uc_GIA20EB_Einstellungen.e_GIA_GeräteType.GIA20EB_PK)
                                         {
                                             Int32 i32_DummyValue = -1;
-                                            Int16 i16_DommyValue = -1;
+                                            Int16 i16_DummyValue = -1;
                                             String str_Dummy = "";
 
                                             // Each Get call fills the matching property of
@@ -533,7 +528,7 @@ namespace GIA_20_EB_PK_Konfigurator
 
                                             iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetInput(out i32_DummyValue);
                                             iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetSensor(out i32_DummyValue);
-                                            iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetDecimalPointPosition(out i16_DommyValue);
+                                            iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetDecimalPointPosition(out i16_DummyValue);
                                             iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetFilter(out i32_DummyValue);
                                             iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetLimit(out i32_DummyValue);
                                             iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetVorteiler(out i32_DummyValue);
@@ -545,7 +540,7 @@ namespace GIA_20_EB_PK_Konfigurator
                                             iResult = uc_GIA20EB_Einstellungen1.GIA20EB.GetInHigh(out i32_DummyValue);
                                             uc_GIA20EB_Einstellungen1.UpdateInHigh();
 
-                                            uc_GIA20EB_Einstellungen1.DecimalPointPosition = (Int32)uc_GIA20EB_Einstellungen1.GIA20EB.DecimalPointPosition;
+                                            uc_GIA20EB_Einstellungen1.DecimalPointPosition = uc_GIA20EB_Einstellungen1.GIA20EB.DecimalPointPosition;
 
                                             uc_GIA20EB_Einstellungen1.GeräteType = uc_GIA20EB_Einstellungen1.GIA20EB.GeräteType;
                                             uc_GIA20EB_Einstellungen1.Input = uc_GIA20EB_Einstellungen1.GIA20EB.Input.NumToEnum<e_GIA20EB_Input>();
@@ -564,7 +559,7 @@ namespace GIA_20_EB_PK_Konfigurator
                                             uc_GIA20EB_Einstellungen1.IDNumber = uc_GIA20EB_Einstellungen1.GIA20EB.ID_Number;
                                             uc_GIA20EB_Einstellungen1.Filter = uc_GIA20EB_Einstellungen1.GIA20EB.Filter;
                                             uc_GIA20EB_Einstellungen1.Limit = uc_GIA20EB_Einstellungen1.GIA20EB.Limit;
-                                            uc_GIA20EB_Einstellungen1.Vorteiler = (Int32)uc_GIA20EB_Einstellungen1.GIA20EB.Vorteiler;
+                                            uc_GIA20EB_Einstellungen1.Vorteiler = uc_GIA20EB_Einstellungen1.GIA20EB.Vorteiler;
 
                                             uc_GIA20EB_Einstellungen1.uc_OutputPanel1.OutputConfiguration = uc_GIA20EB_Einstellungen1.GIA20EB.Output;
 
@@ -590,9 +585,8 @@ namespace GIA_20_EB_PK_Konfigurator
                                         }
                                         else
                                         {
-                                            ErrorReport.ProgramMessages temp = (ErrorReport.ProgramMessages)ErrorReport.ProgramMessages.WrongModuleTyp;
                                             string[] strDummy = new[] { "GIA 20 EB /PK", "GIA 20 EB", iIDNumber.GetIDNumberAsString() };
-                                            ErrorReport.ShowMessageBox(temp, strDummy);
+                                            ErrorReport.ShowMessageBox(ErrorReport.ProgramMessages.WrongModuleTyp, strDummy);
                                         }
                                     }
                                 }
@@ -604,9 +598,8 @@ namespace GIA_20_EB_PK_Konfigurator
                                     string str_DeviceType = "";
                                     Functions.GetType(iIDNumber, out str_DeviceType);
 
-                                    ErrorReport.ProgramMessages temp = (ErrorReport.ProgramMessages)ErrorReport.ProgramMessages.WrongModuleTyp;
                                     string[] strDummy = new[] { "GIA 20 EB PK", str_DeviceType, iIDNumber.GetIDNumberAsString() };
-                                    ErrorReport.ShowMessageBox(temp, strDummy);
+                                    ErrorReport.ShowMessageBox(ErrorReport.ProgramMessages.WrongModuleTyp, strDummy);
                                 }
                             }
                             else
@@ -768,9 +761,9 @@ namespace GIA_20_EB_PK_Konfigurator
         /// </summary>
         private void uc_GIA20EB_Einstellungen1_evh_LongRunningProcess(object sender, EventArgs e)
         {
-            object[] uc_PageDummy = (object[])sender;
+            object[] obj_Status = (object[])sender;
 
-            if (uc_PageDummy[0].ToString() == "Finished")
+            if (obj_Status[0].ToString() == "Finished")
             {
                 this.Enabled = true;
             }
@@ -954,7 +947,7 @@ namespace GIA_20_EB_PK_Konfigurator
                 var sEntry = "Function: " + tempWhereWeAre.GetFrame(0).GetMethod().ToString() + "in File: " + tempWhereWeAre.GetFrame(0).GetFileName() + " in Line: " + tempWhereWeAre.GetFrame(0).GetFileLineNumber().ToString();
                 EventLogging.WriteEventLog(sEntry + " failed...\n", Assembly.GetExecutingAssembly(), myCatchedException);
                 // The exception is logged and then rethrown wrapped, with the assembly name added.
-                throw new Exception(sEntry + " failed...\n" + Assembly.GetExecutingAssembly().FullName.ToString(), myCatchedException);
+                throw new Exception(sEntry + " failed...\n" + Assembly.GetExecutingAssembly().FullName, myCatchedException);
             }
         }
     }
