@@ -18,13 +18,13 @@ namespace EASYBUSFunctions
             // The top two bits hold the number of decimal places (0 to 3). The low 14 bits hold
             // the value plus an offset of 2048. For example, 0x4CD2 gives 1 decimal place and
             // 0x0CD2 - 2048 = 1234, so the result is 123.4.
-            System.Int16 i16_DecimalPoint = System.Convert.ToInt16((((param_ui16_IntegerValue & 0xC000)) >> 14));
+            System.Int16 i16_DecimalPoint = System.Convert.ToInt16((param_ui16_IntegerValue & 0xC000) >> 14);
             out_ui16_DecimalPointPosition = System.Convert.ToUInt16(i16_DecimalPoint);
             // The low 14 bits must be at least 2048. A smaller value gives a negative int, and
             // Convert.ToUInt16 then throws OverflowException.
-            System.UInt16 ui16_FloatWithOffset = System.Convert.ToUInt16(((param_ui16_IntegerValue & (0x3FFF)) - 2048));
+            System.UInt16 ui16_FloatWithOffset = System.Convert.ToUInt16((param_ui16_IntegerValue & 0x3FFF) - 2048);
             // Dividing a UInt16 by a double gives a double, so the decimal places are kept.
-            double dbl_FloatValue = System.Convert.ToDouble(ui16_FloatWithOffset / (System.Math.Pow(10.0, System.Convert.ToDouble(i16_DecimalPoint))));
+            double dbl_FloatValue = ui16_FloatWithOffset / System.Math.Pow(10.0, i16_DecimalPoint);
             return dbl_FloatValue;
         }       
         #endregion
@@ -41,12 +41,12 @@ namespace EASYBUSFunctions
                 // result, or one above 65535, throws OverflowException. For example, 123.4 with 1
                 // decimal place gives 1234, then 3282, then 0x4CD2 once the decimal bits are
                 // added.
-                System.UInt16 dbl = System.Convert.ToUInt16(param_dbl_FloatValue * (System.Math.Pow(10.0, System.Convert.ToDouble(param_ui16_DecimalPointPosition)))); 
-                dbl += 2048; 
+                System.UInt16 ui16_EASYBusInteger = System.Convert.ToUInt16(param_dbl_FloatValue * System.Math.Pow(10.0, param_ui16_DecimalPointPosition)); 
+                ui16_EASYBusInteger += 2048; 
                 // The decimal count is shifted into bits 14 and 15. It must be 0 to 3, or the
                 // encoded value no longer fits.
-                dbl = System.Convert.ToUInt16(dbl | (param_ui16_DecimalPointPosition << 14));
-                return dbl;
+                ui16_EASYBusInteger = System.Convert.ToUInt16(ui16_EASYBusInteger | (param_ui16_DecimalPointPosition << 14));
+                return ui16_EASYBusInteger;
             }
             else
             {
@@ -155,9 +155,8 @@ namespace EASYBUSFunctions
             int* ip;
             ip = &i32_Int;
             fp = (float*)ip;
-            float flt_FloatWert = *fp;
-            out_flt_Float = flt_FloatWert;
-            return 0;
+            out_flt_Float = *fp;
+            return Fehlermeldungen.KEIN_FEHLER;
         } 
 
         /// <summary>
@@ -166,17 +165,13 @@ namespace EASYBUSFunctions
         /// </summary>
         public static unsafe Fehlermeldungen ConvertFloatToInts(out System.UInt16 out_ui16_IntegerWert1, out System.UInt16 out_ui16_IntegerWert2, float param_flt_Float)
         {
-            System.UInt16 ui16_WertH, ui16_WertL;
             float* fp;
             int* ip;
             fp = &param_flt_Float;
             ip = (int*)fp;
-            ui16_WertH = (System.UInt16)((*ip) >> 16);
-            ui16_WertL = (System.UInt16)(*ip);
-
-            out_ui16_IntegerWert1 = ui16_WertL;
-            out_ui16_IntegerWert2 = ui16_WertH;
-            return 0;
+            out_ui16_IntegerWert1 = (System.UInt16)(*ip);
+            out_ui16_IntegerWert2 = (System.UInt16)((*ip) >> 16);
+            return Fehlermeldungen.KEIN_FEHLER;
         }
 
         public static string GetImageKeyFromIDNumber(System.Int32 IDNumber, System.Int16 ChannelNumber)
@@ -185,7 +180,7 @@ namespace EASYBUSFunctions
             string str_ImageKey = "?";
             // The mask 0x0FFFFFFF clears the top four bits of the ID before the module type is
             // looked up.
-            Functions.GetType(IDNumber & 268435455, out str_ModuleString);
+            Functions.GetType(IDNumber & 0x0FFFFFFF, out str_ModuleString);
             switch (str_ModuleString.ToUpper())
             {
                 case "EBB-OUT":
@@ -442,7 +437,7 @@ namespace EASYBUSFunctions
 
         #endregion
 
-        #region Konvertierung Seriennnummer
+        #region Konvertierung Seriennummer
         public static string GetIDNumberAsString(this System.Int32 param_i32_IDNumber)
         {
             // Pads to eight lowercase hex digits and puts a space after the third. For example,
@@ -453,7 +448,7 @@ namespace EASYBUSFunctions
                 str_IDNumber = str_IDNumber.Insert(0, "0");
             }
             str_IDNumber = str_IDNumber.Insert(3, " ");
-            return ((str_IDNumber.Replace("\t", "")).Replace("\0",""));
+            return str_IDNumber.Replace("\t", "").Replace("\0", "");
         }
         public static System.Int32 GetIDNumberFromString(string param_str_IDNumber)
         {
@@ -607,7 +602,7 @@ namespace EASYBUSFunctions
         }
         #endregion
     }
-    #region Spezielle Konfiguratinsdialoge EBB-OUT
+    #region Spezielle Konfigurationsdialoge EBB-OUT
     public static class EBBOUT_SpecialFunctions
     {
         /// <summary>
