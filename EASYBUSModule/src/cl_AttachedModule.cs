@@ -1,4 +1,5 @@
 using System;
+using ErrorLogging;
 
 namespace EASYBUSModule
 {
@@ -39,10 +40,10 @@ namespace EASYBUSModule
         {
             get
             {
-                // An unset ID (-1) reads as -265 rather than exposing the sentinel.
+                // An unset ID (-1) reads as IDNumberNotSet (-265) rather than exposing the sentinel.
                 if (i32_IDNumber != -1)
                     return i32_IDNumber;
-                return -265;
+                return (Int32)ErrorReport.ProgrammErrors.IDNumberNotSet;
             }
 
 
@@ -52,7 +53,7 @@ namespace EASYBUSModule
                 if (value != 0)
                     i32_IDNumber = value;
                 else
-                    value = -265;
+                    value = (Int32)ErrorReport.ProgrammErrors.IDNumberNotSet;
             }
         }
 
@@ -60,10 +61,10 @@ namespace EASYBUSModule
         {
             get
             {
-                // An unset address (-1) reads as -264.
+                // An unset address (-1) reads as AddressNotSet (-264).
                 if (i16_Address != -1)
                     return i16_Address;
-                return -264;
+                return (Int16)ErrorReport.ProgrammErrors.AddressNotSet;
             }
             set
             {
@@ -72,7 +73,7 @@ namespace EASYBUSModule
                 if (value > 0)
                     i16_Address = value;
                 else
-                    value = -264;
+                    value = (Int16)ErrorReport.ProgrammErrors.AddressNotSet;
             }
 
 
