@@ -30,13 +30,13 @@ namespace ThreadSafeAccess
                 // GetExecutingAssembly resolves to the assembly holding this code, so a caller's
                 // own assembly version is never returned here.
                 Assembly thisAssembly = Assembly.GetExecutingAssembly();
-                AssemblyName thisAssembliName = thisAssembly.GetName();
-                return (thisAssembliName.Version);
+                AssemblyName thisAssemblyName = thisAssembly.GetName();
+                return (thisAssemblyName.Version);
             }
         }
 
         /// <summary>
-        /// Returns the filename of the assemble.
+        /// Returns the filename of the assembly.
         /// </summary>
         public static String Filename
         {

@@ -93,13 +93,13 @@ namespace ThreadSafeAccess
                 // GetExecutingAssembly resolves to this library, not to the application calling
                 // it.
                 Assembly thisAssembly = Assembly.GetExecutingAssembly();
-                AssemblyName thisAssembliName = thisAssembly.GetName();
-                return (thisAssembliName.Version);
+                AssemblyName thisAssemblyName = thisAssembly.GetName();
+                return (thisAssemblyName.Version);
             }
         }
 
         /// <summary>
-        /// Returns the filename of the assemble.
+        /// Returns the filename of the assembly.
         /// </summary>
         public static String Filename
         {
